@@ -31,6 +31,7 @@ public class PathScript : MonoBehaviour
             if (i > 0)
             {
                 Vector3 prev = path[i - 1].position;
+                Gizmos.DrawLine(prev, pos);
             }
         }
     }
