@@ -126,22 +126,19 @@ public class ScriptTests
     {
         var button = new GameObject("Gas").AddComponent<NGUIController>();
         Time.deltaTime = 0.02f;
-        button.gameObject.SendMessage("OnPress", true);
-        button.gameObject.SendMessage("Update");
-        Assert.Equal(0.1, button.input, 5);
-        for (int frame = 0; frame < 20; frame++)
+        foreach (var (pressed, afterOneFrame, afterMany) in new[] { (true, 0.1, 1f), (false, 0.9, 0f) })
         {
-            button.gameObject.SendMessage("Update");
+            button.gameObject.SendMessage("OnPress", pressed);
+            for (int frame = 1; frame <= 20; frame++)
+            {
+                button.gameObject.SendMessage("Update");
+                if (frame == 1)
+                {
+                    Assert.Equal(afterOneFrame, button.input, 5);
+                }
+            }
+            Assert.Equal(afterMany, button.input);
         }
-        Assert.Equal(1f, button.input);
-        button.gameObject.SendMessage("OnPress", false);
-        button.gameObject.SendMessage("Update");
-        Assert.Equal(0.9, button.input, 5);
-        for (int frame = 0; frame < 20; frame++)
-        {
-            button.gameObject.SendMessage("Update");
-        }
-        Assert.Equal(0f, button.input);
     }
 
     [Fact]
