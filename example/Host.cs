@@ -11,20 +11,17 @@ public static class Host
         var script = owner.AddComponent<T>();
         foreach (var field in typeof(T).GetFields())
         {
+            if (field.FieldType != typeof(GameObject) && field.FieldType != typeof(Text))
+            {
+                continue;
+            }
             var obj = new GameObject(field.Name);
             if (field.Name.Contains("Durak"))
             {
                 obj.tag = tagPrefix + field.Name.Replace("Alinan", "Alınan").Replace("Birakilan", "Bırakılan");
                 obj.AddComponent<Collider>();
             }
-            if (field.FieldType == typeof(GameObject))
-            {
-                field.SetValue(script, obj);
-            }
-            else if (field.FieldType == typeof(Text))
-            {
-                field.SetValue(script, obj.AddComponent<Text>());
-            }
+            field.SetValue(script, field.FieldType == typeof(Text) ? obj.AddComponent<Text>() : obj);
         }
         owner.SendMessage("Start");
         return script;
