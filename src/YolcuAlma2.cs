@@ -105,7 +105,7 @@ public class YolcuAlma2 : MonoBehaviour
                  yolcularAlindi2 = true;
             }
 
-            if (temas.gameObject.tag == "2.BırakılanDurak2")
+            if (yolcularAlindi2 && temas.gameObject.tag == "2.BırakılanDurak2")
             {
                  otobustekiYolcu -= 10;
                 Time.timeScale = 0;
@@ -133,7 +133,7 @@ public class YolcuAlma2 : MonoBehaviour
                 {
 
                      otobustekiYolcu -= 13;
-                     yolcular3.gameObject.SetActive(true);
+                     birakilanYolcular3.gameObject.SetActive(true);
                      gorevbitti3.gameObject.SetActive(true);
                      LoadLevel.para += 2000;
                      UnityEngine.PlayerPrefs.SetInt("para", LoadLevel.para);

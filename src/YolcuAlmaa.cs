@@ -85,7 +85,7 @@ public class YolcuAlmaa : MonoBehaviour {
 			yolcular2.gameObject.SetActive (false);
 			yolcularAlindi2 = true;
 		}
-		if (CarControllerV2.Speed <= 1 && temas.gameObject.tag == "BırakılanDurak2") {
+		if (yolcularAlindi2 && CarControllerV2.Speed <= 1 && temas.gameObject.tag == "BırakılanDurak2") {
 			otobustekiYolcu -= 10;
 			Time.timeScale = 0f;
 
@@ -113,7 +113,7 @@ public class YolcuAlmaa : MonoBehaviour {
 		}
 		if (temas.gameObject.tag == "BırakılanDurak3" && CarControllerV2.Speed <= 1) {
 			otobustekiYolcu -= 14;
-			yolcular3.gameObject.SetActive (true);
+			birakilanYolcular3.gameObject.SetActive (true);
 			gorevbitti3.gameObject.SetActive (true);
 			LoadLevel.para += 2500;
 			PlayerPrefs.SetInt ("para", LoadLevel.para);

@@ -44,13 +44,18 @@ public class ScriptTests
     }
 
     [Fact]
-    public void StopsCountOnlyWhenSlowAndDropOff1OnlyAfterPickup1()
+    public void StopsCountOnlyWhenSlowAndDropOffsOnlyAfterTheirPickup()
     {
         var map = Host.Map<YolcuAlmaa>();
         Host.Stop(map, map.AlinanDurak1, 5);
         Assert.Equal((0, true), (map.otobustekiYolcu, map.AlinanDurak1.activeSelf));
         Host.Stop(map, map.BirakilanDurak1);
         Assert.Equal((0, 0, 1f), (map.otobustekiYolcu, LoadLevel.para, Time.timeScale));
+        foreach (dynamic each in new MonoBehaviour[] { map, Host.Map<YolcuAlma2>("2.") })
+        {
+            Host.Stop(each, each.BirakilanDurak2);
+            Assert.Equal((0, 0, 1f), ((int)each.otobustekiYolcu, LoadLevel.para, Time.timeScale));
+        }
     }
 
     [Fact]
