@@ -125,11 +125,12 @@ public class YolcuAlma2 : MonoBehaviour
                  otobustekiYolcu += 5;
                  yolcular3.gameObject.SetActive(false);
                 AlinanDurak3.gameObject.SetActive(false);
+                yolcularAlindi3 = true;
                 
             }
             if (CarControllerV2.Speed <= 1)
             {
-                if (temas.gameObject.tag == "2.BırakılanDurak3")
+                if (yolcularAlindi3 && temas.gameObject.tag == "2.BırakılanDurak3")
                 {
 
                      otobustekiYolcu -= 13;

@@ -104,6 +104,7 @@ public class YolcuAlmaa : MonoBehaviour {
 			otobustekiYolcu += 5;
 			yolcular3.gameObject.SetActive (false);
 			AlinanDurak3.gameObject.SetActive (false);
+			yolcularAlindi3 = true;
 		}
 		if(temas.gameObject.tag == "AlınanDurak4" && CarControllerV2.Speed <= 1)
 		{
@@ -111,7 +112,7 @@ public class YolcuAlmaa : MonoBehaviour {
 			yolcular4.gameObject.SetActive (false);
 			AlinanDurak4.gameObject.SetActive (false);
 		}
-		if (temas.gameObject.tag == "BırakılanDurak3" && CarControllerV2.Speed <= 1) {
+		if (yolcularAlindi3 && temas.gameObject.tag == "BırakılanDurak3" && CarControllerV2.Speed <= 1) {
 			otobustekiYolcu -= 14;
 			birakilanYolcular3.gameObject.SetActive (true);
 			gorevbitti3.gameObject.SetActive (true);

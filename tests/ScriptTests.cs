@@ -54,6 +54,7 @@ public class ScriptTests
         foreach (dynamic each in new MonoBehaviour[] { map, Host.Map<YolcuAlma2>("2.") })
         {
             Host.Stop(each, each.BirakilanDurak2);
+            Host.Stop(each, each.BirakilanDurak3);
             Assert.Equal((0, 0, 1f), ((int)each.otobustekiYolcu, LoadLevel.para, Time.timeScale));
         }
     }
